@@ -29,12 +29,10 @@ namespace FT.MutualFundBL
     public static class MFManager
     {
         /// <summary>
-        /// The columns of both NFO lists, in the grids' order, filtered by scheme type, exchange
-        /// and AMC (0 is every exchange or AMC); the caller adds the date window.
+        /// The schemes with their exchange and AMC names; the caller adds the conditions.
         /// </summary>
-        const string NFO_QUERY = "SELECT s.nExchangeCode, e.sExchangeName, s.nSchemeCode, s.sSchemeName, s.sAMCCode, a.sAMCName, s.sAMCSchemeCode, s.sPlan, s.sOptionName, s.dtLaunchDate, s.dtEndDate, s.sISIN, s.nMinPurAmt, s.nPurMultiple"
-            + " FROM MFSchemeMaster s JOIN MFExchangeMaster e ON e.nExchangeCode = s.nExchangeCode LEFT JOIN MFAMCMaster a ON a.sAMCCode = s.sAMCCode"
-            + " WHERE s.nSchemeType = @nSchemeType AND (@nExchangeCode = 0 OR s.nExchangeCode = @nExchangeCode) AND (@sAMCCode = '0' OR s.sAMCCode = @sAMCCode) AND ";
+        const string SCHEME_QUERY = "SELECT s.*, e.sExchangeName, a.sAMCName FROM MFSchemeMaster s JOIN MFExchangeMaster e ON e.nExchangeCode = s.nExchangeCode"
+            + " LEFT JOIN MFAMCMaster a ON a.sAMCCode = s.sAMCCode WHERE ";
 
         #region "Method : getCurrentNFO"
 
@@ -43,8 +41,7 @@ namespace FT.MutualFundBL
         /// </summary>
         public static GenericResponse getCurrentNFO(string sConString, int nExchangeCode, string sAMCCode, int nSchemeType)
         {
-            return ExecuteQuery(sConString, NFO_QUERY + "date(s.dtLaunchDate) <= date('now', 'localtime') AND date(s.dtEndDate) >= date('now', 'localtime') ORDER BY s.dtEndDate, s.sSchemeName",
-                new SqliteParameter("@nSchemeType", nSchemeType), new SqliteParameter("@nExchangeCode", nExchangeCode), new SqliteParameter("@sAMCCode", sAMCCode));
+            return GetNFO(sConString, nExchangeCode, sAMCCode, nSchemeType, "date(s.dtLaunchDate) <= date('now', 'localtime') AND date(s.dtEndDate) >= date('now', 'localtime') ORDER BY s.dtEndDate, s.sSchemeName");
         }
 
         #endregion
@@ -56,7 +53,15 @@ namespace FT.MutualFundBL
         /// </summary>
         public static GenericResponse getForthComingNFO(string sConString, int nExchangeCode, string sAMCCode, int nSchemeType)
         {
-            return ExecuteQuery(sConString, NFO_QUERY + "date(s.dtLaunchDate) > date('now', 'localtime') ORDER BY s.dtLaunchDate, s.sSchemeName",
+            return GetNFO(sConString, nExchangeCode, sAMCCode, nSchemeType, "date(s.dtLaunchDate) > date('now', 'localtime') ORDER BY s.dtLaunchDate, s.sSchemeName");
+        }
+
+        /// <summary>
+        /// The schemes of the type, exchange and AMC (0 is every exchange or AMC) in the date window.
+        /// </summary>
+        static GenericResponse GetNFO(string sConString, int nExchangeCode, string sAMCCode, int nSchemeType, string sDateWindow)
+        {
+            return ExecuteQuery(sConString, SCHEME_QUERY + "s.nSchemeType = @nSchemeType AND (@nExchangeCode = 0 OR s.nExchangeCode = @nExchangeCode) AND (@sAMCCode = '0' OR s.sAMCCode = @sAMCCode) AND " + sDateWindow,
                 new SqliteParameter("@nSchemeType", nSchemeType), new SqliteParameter("@nExchangeCode", nExchangeCode), new SqliteParameter("@sAMCCode", sAMCCode));
         }
 
@@ -83,8 +88,7 @@ namespace FT.MutualFundBL
         /// </summary>
         public static GenericResponse GetSchemeDetails(string sConString, int nSchemeCode, int nExchangeCode)
         {
-            return ExecuteQuery(sConString, "SELECT s.*, e.sExchangeName, a.sAMCName FROM MFSchemeMaster s JOIN MFExchangeMaster e ON e.nExchangeCode = s.nExchangeCode"
-                + " LEFT JOIN MFAMCMaster a ON a.sAMCCode = s.sAMCCode WHERE s.nSchemeCode = @nSchemeCode AND s.nExchangeCode = @nExchangeCode",
+            return ExecuteQuery(sConString, SCHEME_QUERY + "s.nSchemeCode = @nSchemeCode AND s.nExchangeCode = @nExchangeCode",
                 new SqliteParameter("@nSchemeCode", nSchemeCode), new SqliteParameter("@nExchangeCode", nExchangeCode));
         }
 
