@@ -17,7 +17,7 @@ port=${PORT:-8080}
 mkdir -p "$run"
 sed -e "s|@RUN@|$run|g; s|@SITE@|$site|g; s|@STUBS@|$root/stubs|g; s|@PORT@|$port|g; s|@FCGI_PORT@|$((port + 1))|g" \
     "$root/host/nginx.conf" > "$run/nginx.conf"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$((port + 1)) \
+nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$((port + 1)) \
     > "$run/fastcgi.log" 2>&1 < /dev/null &
 echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf" -p "$run" -e "$run/nginx-error.log"
