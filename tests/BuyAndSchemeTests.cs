@@ -33,10 +33,16 @@ namespace FT.Tests
             Assert.Equal(new[] { "0", "1", "2", "3" }, objAdmin.Options("ddlExchange"));
             Assert.DoesNotContain(BUY_104, objAdmin.Html);
             Assert.Contains("src=\"../Images/btn_buy.jpg\" alt=\"Buy\" onclick=\"javascript:return false;\"", objAdmin.Html);
-            Assert.Contains("btn_buy_enabled.jpg\" alt=\"Buy\" onclick=\"javascript:return PopulateScrip('MW','301'", objAdmin.Html);
+            Assert.Contains("btn_buy_enabled.jpg\" alt=\"Buy\" onclick=\"javascript:return PopulateScrip('MW','201'", objAdmin.Html);
             Browser objNoACL = new Browser(objHosts.AdminSite, "UserId=a2&GroupId=1&ACL=54,55");
             Assert.NotEmpty(objNoACL.Schemes("grdSchemeMaster"));
             Assert.DoesNotContain("imgbtnPurchase", objNoACL.Html);
+
+            // In direct-transfer mode exchange 3 has no Buy for any user.
+            Browser objDirect = new Browser(objHosts.Serve(8490, "IS_RTA_PAYMENT_MODE_DIRECT_TRANSFER"), "UserId=u3&GroupId=1&MFExchangeId=1,3");
+            Assert.Contains(BUY_104, objDirect.Html);
+            Assert.Contains("301", objDirect.Schemes("grdSchemeMaster"));
+            Assert.DoesNotContain("PopulateScrip('MW','301'", objDirect.Html);
         }
 
         [Fact]

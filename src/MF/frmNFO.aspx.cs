@@ -279,7 +279,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
                 // The buy action stays enabled unless the direct-transfer branch below clears it.
                 bool IsValidAMC = true;
 
-                if (sExchangeCode == "1")//NSEMF
+                if (sExchangeCode == "1" || sExchangeCode == "3")//NSEMF, and exchange 3
                 {
                     if (MFConfigManager.IS_RTA_PAYMENT_MODE_DIRECT_TRANSFER)
                     {
