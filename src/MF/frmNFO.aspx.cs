@@ -222,17 +222,17 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
                 {
                     // Header text is matched exactly, so renaming a column's header text in the
                     // markup drops its tooltip or its scheme link.
-                    if (e.Row.Cells[i].Text == Convert.ToString("MinPurAmt"))
+                    if (e.Row.Cells[i].Text == "MinPurAmt")
                     {
                         e.Row.Cells[i].ToolTip = "Minimum Purchase Amount";
                     }
 
-                    if (e.Row.Cells[i].Text == Convert.ToString("PurMultiple"))
+                    if (e.Row.Cells[i].Text == "PurMultiple")
                     {
                         e.Row.Cells[i].ToolTip = "Purchase Multiples Amount";
                     }
 
-                    if (e.Row.Cells[i].Text == Convert.ToString("Scheme Name"))
+                    if (e.Row.Cells[i].Text == "Scheme Name")
                     {
                         iCurrentSchemeNameIndex = i;
                     }
@@ -296,7 +296,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
                 {
                     // All values are passed to PopulateScrip as quoted string arguments, in this
                     // order.
-                    imgbtnPurchase.OnClientClick = "javascript:return PopulateScrip('MW','" + sSchemeCode + "','" + sSchemeName + "','" + sAMCCode + "','P','" + sExchangeCode + "','','" + strOption + "','" + 1 + "');";
+                    imgbtnPurchase.OnClientClick = "javascript:return PopulateScrip('MW','" + sSchemeCode + "','" + sSchemeName + "','" + sAMCCode + "','P','" + sExchangeCode + "','','" + strOption + "','1');";
                     imgbtnPurchase.ImageUrl = IMAGESFolder + "btn_buy_enabled.jpg";
                     imgbtnPurchase.CssClass = "mL2";
                 }
@@ -403,17 +403,17 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
                 // Display ToolTip Values
                 for (int i = 0; i < e.Row.Cells.Count; i++)
                 {
-                    if (e.Row.Cells[i].Text == Convert.ToString("MinPurAmt"))
+                    if (e.Row.Cells[i].Text == "MinPurAmt")
                     {
                         e.Row.Cells[i].ToolTip = "Minimum Purchase Amount";
                     }
 
-                    if (e.Row.Cells[i].Text == Convert.ToString("PurMultiple"))
+                    if (e.Row.Cells[i].Text == "PurMultiple")
                     {
                         e.Row.Cells[i].ToolTip = "Purchase Multiples Amount";
                     }
 
-                    if (e.Row.Cells[i].Text == Convert.ToString("Scheme Name"))
+                    if (e.Row.Cells[i].Text == "Scheme Name")
                     {
                         iForthSchemeNameIndex = i;
                     }
@@ -567,7 +567,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
         ddlAMCName.DataBind();
 
         ListItem li = new ListItem();
-        li.Value = Convert.ToString(0);
+        li.Value = "0";
         li.Text = "All";
         // Inserted after DataBind because DataBind replaces the existing items. Value 0 stands for
         // every AMC.
@@ -603,7 +603,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
         ddlExchange.DataValueField = "nExchangeCode";
         ddlExchange.DataBind();
         ListItem li = new ListItem();
-        li.Value = Convert.ToString(0);
+        li.Value = "0";
         li.Text = "All";
         // Inserted after DataBind for the same reason as the AMC list. Value 0 stands for every
         // exchange.
