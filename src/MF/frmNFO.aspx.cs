@@ -582,7 +582,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
 
     private void BindExchangeList()
     {
-        DataTable dtResult = new DataTable();
+        DataTable dtResult;
         // Admin users pass an empty ACL id. Other users pass their allowed exchange ids to limit
         // the list.
         string aclid = String.Empty;
@@ -624,7 +624,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
         }
         catch (Exception ex)
         {
-            FT.GenericBL.ErrorLog.WriteLog("frmNFO.aspx", "grdSchemeMaster_PageIndexChanging", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            ErrorLog.WriteLog("frmNFO.aspx", "grdSchemeMaster_PageIndexChanging", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
     }
 
@@ -636,7 +636,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
         }
         catch (Exception ex)
         {
-            FT.GenericBL.ErrorLog.WriteLog("frmNFO.aspx", "grdFCNFO_PageIndexChanging", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            ErrorLog.WriteLog("frmNFO.aspx", "grdFCNFO_PageIndexChanging", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
     }
 
