@@ -32,7 +32,7 @@ public partial class MF_frmNFO : FT.BasePage, System.Web.SessionState.IRequiresS
     #region "Column Numeric References"
 
     /// <summary>
-    ///  Set the Qindex of the Grid Column 
+    /// The index of the grid column that holds the Buy button.
     /// </summary>
     static int VAL_ACTION_INDEX         = 0;
     /// <summary>
